@@ -651,7 +651,7 @@ namespace TallaNo.WindowsDesktop
 
         private void settingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            CSettings objCSettings = new CSettings();
+            FormSettings objCSettings = new FormSettings();
             objCSettings.ShowDialog();
 
             retrieveset();
@@ -922,7 +922,7 @@ namespace TallaNo.WindowsDesktop
 
                     int RowNid = 0;
 
-                    for (int j = objListTABLEColumsLiveFeeds.Count() - 1; j >= 0; j--)
+                    for (int j = 0; j < objListTABLEColumsLiveFeeds.Count(); j++)
                     {
 
                         if (m_bstopThread)
@@ -1193,7 +1193,7 @@ namespace TallaNo.WindowsDesktop
 
         private void button2_Click(object sender, EventArgs e)
         {
-            CSettings objCSettings = new CSettings();
+            FormSettings objCSettings = new FormSettings();
             objCSettings.ShowDialog();
 
             retrieveset();
@@ -1262,6 +1262,15 @@ namespace TallaNo.WindowsDesktop
             {
                 return;
             }
+            string strText = "";
+            foreach (tbl_rowItem rowItem in ListTabelItems)
+            {
+                if (!rowItem.panel.IsDisposed)
+                {
+                    strText = strText + rowItem.label.Text + "\r\n" + rowItem.richTextBox.Text + "\r\n\r\n";
+                }
+            }
+            Clipboard.SetText(strText);
         }
 
         #endregion

@@ -8,7 +8,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Community.CsharpSqlite.SQLiteClient;
 using System.Media;
 using System.Drawing.Drawing2D;
 using System.Data.SqlClient;

@@ -52,9 +52,13 @@ namespace TallaNo.WindowsDesktop
 		}
 		public void RefreshDataInList()
 		{
-			this.listView1.Clear();
-			this.listView1.Columns.Add("Application ID", 150);
-			this.listView1.Columns.Add("User Id", 100);
+			FillProfileList(this.listView1);
+		}
+		public static void FillProfileList(ListView listView1)
+		{
+			listView1.Clear();
+			listView1.Columns.Add("Application ID", 150);
+			listView1.Columns.Add("User Id", 100);
 			SQLDatabaseHandler objSqlHandler = new SQLDatabaseHandler();
 			SQLiteConnection conn = objSqlHandler.GetConnection("SysazoDbSettings.db3");
 			if (conn == null)
@@ -88,6 +92,8 @@ namespace TallaNo.WindowsDesktop
 				return; 
 			}
 			ListViewItem vetCell = this.listView1.SelectedItems[0];
+			m_objExecuteScript.SetProfile((VetCellManageProfile)vetCell);
+			this.Close();
         }
 
 		private void button2_Click(object sender, System.EventArgs e)
