@@ -1,0 +1,2 @@
+echo "Hello from the app server stand-in"
+date

@@ -1,0 +1,69 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TallaNo.WindowsDesktop.Tests
+{
+    public class MainWindowTests
+    {
+        [Fact]
+        public void StartOpensCollapsedMenuWithLiveFeedAndShowsBothWarnings()
+        {
+            TestHelper.ResetDatabases();
+            TestHelper.SetSettings("", "Default", "100");
+            FormMainUI objMain = null;
+            var lstToasts = TestHelper.WatchDialogs(delegate
+            {
+                objMain = new FormMainUI();
+                objMain.Show();
+            });
+            Assert.Equal(2, lstToasts.Count);
+            Assert.StartsWith("No App server configure", lstToasts[0]);
+            Assert.StartsWith("No Profile added", lstToasts[1]);
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), objForm => objForm is FormPopupToast);
+
+            Assert.Equal(TestHelper.Get<Button>(objMain, "buttonShowHide").Width, TestHelper.Get<Panel>(objMain, "panelSlideMenu").Width);
+            Assert.Equal("", TestHelper.Get<Button>(objMain, "buttonLivefeed").Text);
+            Assert.IsType<FormLivefeed>(TestHelper.Get<Panel>(objMain, "panelChildForm").Tag);
+            TestHelper.Click(objMain, "buttonAbout_Click");
+            objMain.Dispose();
+        }
+
+        [Fact]
+        public void MenuTogglesAndOpensEachPage()
+        {
+            TestHelper.ResetDatabases();
+            TestHelper.SetSettings("127.0.0.1", "Default", "100");
+            new SQLDatabaseHandler().AddRecordSetting("App1", "user", "pass", 0, Guid.NewGuid().ToString());
+            FormMainUI objMain = new FormMainUI();
+            objMain.Show();
+            Panel panelSlideMenu = TestHelper.Get<Panel>(objMain, "panelSlideMenu");
+            Panel panelChildForm = TestHelper.Get<Panel>(objMain, "panelChildForm");
+
+            TestHelper.Click(objMain, "slideButton_Click");
+            Assert.Equal(TestHelper.Get<Button>(objMain, "buttonHome").Width, panelSlideMenu.Width);
+            Assert.Equal("Manage Profile", TestHelper.Get<Button>(objMain, "buttonManageProfile").Text);
+            TestHelper.Click(objMain, "slideButton_Click");
+            Assert.Equal(TestHelper.Get<Button>(objMain, "buttonShowHide").Width, panelSlideMenu.Width);
+
+            TestHelper.Click(objMain, "buttonManageProfile_Click");
+            Assert.IsType<FormManageProfileList>(panelChildForm.Tag);
+            Assert.Equal(Color.FromArgb(58, 152, 215), TestHelper.Get<Button>(objMain, "buttonManageProfile").BackColor);
+            Assert.Equal(Color.FromArgb(64, 64, 64), TestHelper.Get<Button>(objMain, "buttonLivefeed").BackColor);
+            TestHelper.Click(objMain, "buttonSettings_Click");
+            Assert.IsType<FormSettings>(panelChildForm.Tag);
+            TestHelper.Click(objMain, "buttonLivefeed_Click");
+            Assert.IsType<FormLivefeed>(panelChildForm.Tag);
+            TestHelper.Click(objMain, "buttonAbout_Click");
+            Assert.IsType<About>(panelChildForm.Tag);
+            Assert.Single(panelChildForm.Controls);
+
+            objMain.Close();
+            Assert.False(objMain.Visible);
+            Assert.False(objMain.IsDisposed);
+            objMain.Dispose();
+        }
+    }
+}
