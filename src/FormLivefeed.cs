@@ -664,7 +664,7 @@ namespace TallaNo.WindowsDesktop
             m_bstopThread = true;
             do
             {
-
+                Application.DoEvents();
             } while (t.IsAlive);
         }
 

@@ -10,7 +10,7 @@
  *   feed.txt      one feed item a line: application id, software, component, description,
  *                 date time, alert name, tab-separated; read anew on every request, and each
  *                 item is sent once to each client UID
- *   scripts/&lt;application id&gt;/&lt;name&gt;.sh   the account's scripts, run with /bin/sh
+ *   scripts/<application id>/<name>.sh   the account's scripts, run with /bin/sh
  */
 using System;
 using System.Collections.Generic;

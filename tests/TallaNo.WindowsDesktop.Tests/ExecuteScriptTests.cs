@@ -11,9 +11,9 @@ namespace TallaNo.WindowsDesktop.Tests
         {
             TestHelper.ResetDatabases();
             TestHelper.SetSettings("127.0.0.1", "Default", "100");
-            TestHelper.StartStandIn("App1\talice\tsecret\n", "", "Hello", "echo Hello from the script\n");
-            new SQLDatabaseHandler().AddRecordSetting("App1", "alice", strPassword, 0, Guid.NewGuid().ToString());
-            new SQLDatabaseHandler().AddRecordScriptName("Hello", "App1");
+            TestHelper.StartStandIn("App3", "", "Hello", "echo Hello from the script\n");
+            new SQLDatabaseHandler().AddRecordSetting("App3", "alice", strPassword, 0, Guid.NewGuid().ToString());
+            new SQLDatabaseHandler().AddRecordScriptName("Hello", "App3");
             ExecuteScript objExecuteScript = new ExecuteScript();
             objExecuteScript.Show();
             SelectScriptProfile objSelect = new SelectScriptProfile(true, objExecuteScript);

@@ -8,9 +8,9 @@ namespace TallaNo.WindowsDesktop.Tests
 {
     public class LiveFeedTests
     {
-        private static string Item(string strComponent, string strDescription, string strDateTime, string strAlertName)
+        private static string Item(string strAppId, string strComponent, string strDescription, string strDateTime, string strAlertName)
         {
-            return "App1\tFile Server\t•" + strComponent + "•\t" + strDescription + "\t" + strDateTime + "\t" + strAlertName + "\n";
+            return strAppId + "\tFile Server\t•" + strComponent + "•\t" + strDescription + "\t" + strDateTime + "\t" + strAlertName + "\n";
         }
 
         [Fact]
@@ -18,9 +18,9 @@ namespace TallaNo.WindowsDesktop.Tests
         {
             TestHelper.ResetDatabases();
             TestHelper.SetSettings("127.0.0.1", "[DD]-[MM]-[YYYY]", "3");
-            TestHelper.StartStandIn("App1\talice\tsecret\n",
-                Item("Finance", "Report.xlsx read: by alice", "2026-12-18 09:15:00", "") +
-                Item("Users", "User carol deleted by admin", "2026-12-18 09:30:00", "Alert Name: Users"),
+            TestHelper.StartStandIn("App1",
+                Item("App1", "Finance", "Report.xlsx read: by alice", "2026-12-18 09:15:00", "") +
+                Item("App1", "Users", "User carol deleted by admin", "2026-12-18 09:30:00", "Alert Name: Users"),
                 "Hello", "echo hi\n");
             new SQLDatabaseHandler().AddRecordSetting("App1", "alice", "secret", 0, Guid.NewGuid().ToString());
             FormLivefeed objLivefeed = new FormLivefeed();
@@ -30,11 +30,11 @@ namespace TallaNo.WindowsDesktop.Tests
                 Assert.True(TestHelper.PumpUntil(() => objLivefeed.ListItems.Count == 2, 30));
                 Assert.Equal(new[] { "FileRead.png", "Delete01.png" }, objLivefeed.ListItems.Select(objItem => objItem.strImageSource));
                 Assert.Equal("18/12/2026 09:15:00", objLivefeed.ListItems[0].strDateTime);
-                Assert.Equal("Hello", TestHelper.ReadTable<TABLEColumsScriptNames>("SysazoDbSettings.db3").Single()._strScriptName);
+                Assert.Equal("Hello", TestHelper.ReadTable<TABLEColumsScriptNames>("SysazoDbSettings.db3").Single(objRow => objRow._strAppId == "App1")._strScriptName);
 
                 File.AppendAllText(Path.Combine(TestHelper.m_strStandInFolder, "feed.txt"),
-                    Item("Finance", "Budget.docx created: by bob", "2026-12-18 09:40:00", "") +
-                    Item("Finance", "Plan.docx renamed: by bob", "2026-12-18 09:50:00", ""));
+                    Item("App1", "Finance", "Budget.docx created: by bob", "2026-12-18 09:40:00", "") +
+                    Item("App1", "Finance", "Plan.docx renamed: by bob", "2026-12-18 09:50:00", ""));
                 Assert.True(TestHelper.PumpUntil(() => objLivefeed.ListItems.Count == 4, 30));
                 Assert.Equal(new[] { "Create.png", "Renamed01.png" }, objLivefeed.ListItems.Skip(2).Select(objItem => objItem.strImageSource));
                 Assert.Equal(4, TestHelper.Get<TableLayoutPanel>(objLivefeed, "tableLayoutPanel1").Controls.Count);
@@ -51,18 +51,18 @@ namespace TallaNo.WindowsDesktop.Tests
         {
             TestHelper.ResetDatabases();
             TestHelper.SetSettings("127.0.0.1", "Default", "100");
-            TestHelper.StartStandIn("App1\talice\tsecret\n", Item("Finance", "Report.xlsx read: by alice", "2026-12-18 09:15:00", ""),
+            TestHelper.StartStandIn("App2", Item("App2", "Finance", "Report.xlsx read: by alice", "2026-12-18 09:15:00", ""),
                 "Hello", "echo hi\n", "Old", "echo old\n");
-            new SQLDatabaseHandler().AddRecordSetting("App1", "alice", "wrong", 0, Guid.NewGuid().ToString());
+            new SQLDatabaseHandler().AddRecordSetting("App2", "alice", "wrong", 0, Guid.NewGuid().ToString());
             new BackGroundServiceSysazo().GetFeedForAllProfiles();
             Assert.Empty(TestHelper.ReadTable<TABLEColumsLiveFeeds>("SysazoDbLiveFeed.db3"));
             Assert.Empty(TestHelper.ReadTable<TABLEColumsScriptNames>("SysazoDbSettings.db3"));
 
             TestHelper.ResetDatabases();
-            new SQLDatabaseHandler().AddRecordSetting("App1", "alice", "secret", 0, Guid.NewGuid().ToString());
+            new SQLDatabaseHandler().AddRecordSetting("App2", "alice", "secret", 0, Guid.NewGuid().ToString());
             new BackGroundServiceSysazo().GetFeedForAllProfiles();
             Assert.Equal(new[] { "Hello", "Old" }, TestHelper.ReadTable<TABLEColumsScriptNames>("SysazoDbSettings.db3").Select(objRow => objRow._strScriptName).OrderBy(strName => strName));
-            File.Delete(Path.Combine(TestHelper.m_strStandInFolder, "scripts", "App1", "Old.sh"));
+            File.Delete(Path.Combine(TestHelper.m_strStandInFolder, "scripts", "App2", "Old.sh"));
             new BackGroundServiceSysazo().GetFeedForAllProfiles();
             Assert.Equal("Hello", TestHelper.ReadTable<TABLEColumsScriptNames>("SysazoDbSettings.db3").Single()._strScriptName);
         }

@@ -35,7 +35,7 @@ namespace TallaNo.WindowsDesktop.Tests
         public void MenuTogglesAndOpensEachPage()
         {
             TestHelper.ResetDatabases();
-            TestHelper.SetSettings("127.0.0.1", "Default", "100");
+            TestHelper.SetSettings("127.0.0.2", "Default", "100");
             new SQLDatabaseHandler().AddRecordSetting("App1", "user", "pass", 0, Guid.NewGuid().ToString());
             FormMainUI objMain = new FormMainUI();
             objMain.Show();

@@ -11,6 +11,7 @@ namespace TallaNo.WindowsDesktop.Tests
         public void AddedProfileIsListedAndDeletedWithItsScriptNames()
         {
             TestHelper.ResetDatabases();
+            TestHelper.SetSettings("127.0.0.2", "Default", "100");
             FormManageProfileList objPage = new FormManageProfileList();
             objPage.Show();
             TestHelper.Get<TextBox>(objPage, "textBoxAppId").Text = "App1";

@@ -52,10 +52,12 @@ namespace TallaNo.WindowsDesktop.Tests
         }
 
         /// <summary>
-        /// Starts the app server stand-in once, on a fresh data folder, and writes its accounts,
-        /// feed and scripts anew for each test. Each script is "name", its body.
+        /// Starts the app server stand-in once, on a fresh data folder, and writes for each test
+        /// its one account, its feed and its scripts, each script "name", its body. Each test
+        /// takes an application id of its own, so that a round of the background service that
+        /// began in an earlier test finds no account of it.
         /// </summary>
-        public static void StartStandIn(string strAccounts, string strFeed, params string[] arrScripts)
+        public static void StartStandIn(string strAppId, string strFeed, params string[] arrScripts)
         {
             if (m_objAppServer == null)
             {
@@ -64,18 +66,12 @@ namespace TallaNo.WindowsDesktop.Tests
                 Directory.CreateDirectory(m_strStandInFolder);
                 m_objAppServer.Start();
             }
-            File.WriteAllText(Path.Combine(m_strStandInFolder, "accounts.txt"), strAccounts);
+            File.WriteAllText(Path.Combine(m_strStandInFolder, "accounts.txt"), strAppId + "\talice\tsecret\n");
             File.WriteAllText(Path.Combine(m_strStandInFolder, "feed.txt"), strFeed);
-            string strScripts = Path.Combine(m_strStandInFolder, "scripts");
-            if (Directory.Exists(strScripts))
-            {
-                Directory.Delete(strScripts, true);
-            }
+            Directory.CreateDirectory(Path.Combine(m_strStandInFolder, "scripts", strAppId));
             for (int i = 0; i + 1 < arrScripts.Length; i += 2)
             {
-                string strFile = Path.Combine(strScripts, "App1", arrScripts[i] + ".sh");
-                Directory.CreateDirectory(Path.GetDirectoryName(strFile));
-                File.WriteAllText(strFile, arrScripts[i + 1]);
+                File.WriteAllText(Path.Combine(m_strStandInFolder, "scripts", strAppId, arrScripts[i] + ".sh"), arrScripts[i + 1]);
             }
         }
 
