@@ -80,11 +80,6 @@ namespace TallaNo.WindowsDesktop.Tests
             return (T)obj.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
         }
 
-        public static void Set(object obj, string strName, object objValue)
-        {
-            obj.GetType().GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(obj, objValue);
-        }
-
         public static object Call(object obj, string strName, params object[] arrArgs)
         {
             return obj.GetType().GetMethod(strName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(obj, arrArgs);
