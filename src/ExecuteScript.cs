@@ -76,10 +76,11 @@ namespace TallaNo.WindowsDesktop
 			catch (System.Exception)
 			{
 			}
+			string strError = objSocketHandler.ErrorExit();
 			objSocketHandler.CloseSocket();
 			if (!bAnswered)
 			{
-				ShowMessage("Error", "Failed to connect server. " + objSocketHandler.ErrorExit());
+				ShowMessage("Error", "Failed to connect server. " + strError);
 				return;
 			}
 			ShowMessage(bOk ? "Information" : "Error", strAnswer);

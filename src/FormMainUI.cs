@@ -176,7 +176,14 @@ namespace TallaNo.WindowsDesktop
             buttonAbout.BackColor = Color.FromArgb(64, 64, 64);
             buttonLivefeed.BackColor = Color.FromArgb(64, 64, 64);
             string targetURL = "http://www.vendor.example/auditor/mobile-app-faq.html";
-            System.Diagnostics.Process.Start(targetURL);            
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                System.Diagnostics.Process.Start("xdg-open", targetURL);
+            }
+            else
+            {
+                System.Diagnostics.Process.Start(targetURL);            
+            }
         }
 
         private void panelChildForm_Paint(object sender, PaintEventArgs e)

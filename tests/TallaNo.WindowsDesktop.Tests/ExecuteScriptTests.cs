@@ -50,6 +50,7 @@ namespace TallaNo.WindowsDesktop.Tests
             TestHelper.SetSettings("127.0.0.2", "Default", "100");
             lstMessages = TestHelper.WatchDialogs(() => TestHelper.Click(objExecuteScript, "buttonExecute_Click"));
             Assert.StartsWith("Failed to connect server.", lstMessages.Single());
+            Assert.DoesNotContain("Exception", lstMessages.Single());
             objExecuteScript.Dispose();
         }
     }

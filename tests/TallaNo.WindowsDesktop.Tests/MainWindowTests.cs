@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -63,6 +65,28 @@ namespace TallaNo.WindowsDesktop.Tests
             objMain.Close();
             Assert.False(objMain.Visible);
             Assert.False(objMain.IsDisposed);
+            objMain.Dispose();
+        }
+
+        [Fact]
+        public void HelpHandsTheHelpAddressToTheBrowserAndKeepsTheWindow()
+        {
+            TestHelper.ResetDatabases();
+            TestHelper.SetSettings("127.0.0.2", "Default", "100");
+            string strFolder = Path.Combine(Path.GetTempPath(), "browser-" + Guid.NewGuid().ToString());
+            Directory.CreateDirectory(strFolder);
+            string strScript = Path.Combine(strFolder, "browser.sh");
+            string strRecord = Path.Combine(strFolder, "url.txt");
+            File.WriteAllText(strScript, "#!/bin/sh\necho \"$1\" > " + strRecord + ".part && mv " + strRecord + ".part " + strRecord + "\n");
+            Process.Start("chmod", "+x " + strScript).WaitForExit();
+            Environment.SetEnvironmentVariable("BROWSER", strScript);
+            FormMainUI objMain = new FormMainUI();
+            objMain.Show();
+
+            TestHelper.Click(objMain, "buttonHelp_Click");
+            Assert.True(TestHelper.PumpUntil(() => File.Exists(strRecord), 20));
+            Assert.Equal("http://www.vendor.example/auditor/mobile-app-faq.html", File.ReadAllText(strRecord).Trim());
+            Assert.True(objMain.Visible);
             objMain.Dispose();
         }
     }
