@@ -125,7 +125,16 @@ namespace TallaNo.WindowsDesktop
 		}
 		public bool SendUnsignedCharPrtToServer(byte[] pch, int nSize)
 		{
-			int nBytesSent = m_s.Send(System.BitConverter.GetBytes(nSize),4,SocketFlags.None);
+			int nBytesSent;
+			try
+			{
+				nBytesSent = m_s.Send(System.BitConverter.GetBytes(nSize),4,SocketFlags.None);
+			}
+			catch(System.Exception ex)
+			{
+				m_strError = ex.ToString();
+				return false;
+			}
 			if(nBytesSent ==4)
 			{
 				int nOffSet = 0;
@@ -286,11 +295,17 @@ namespace TallaNo.WindowsDesktop
 			try
 			{
 				m_s.Disconnect(false);
-				m_s.Close();
 			}
 			catch(System.Exception ex)
 			{
 				m_strError = ex.ToString();
+			}
+			finally
+			{
+				if (m_s != null)
+				{
+					m_s.Close();
+				}
 			}
 		}
 	}

@@ -61,7 +61,7 @@ namespace TallaNo.WindowsDesktop
         int m_nSearchCount = 0;
         int nPanelSize = 111;
 
-        public bool m_bstopThread;
+        public volatile bool m_bstopThread;
         private int m_nPointY=3;
         private bool m_bFirstCreate = true;
         private System.Text.RegularExpressions.Regex rexnumber = new System.Text.RegularExpressions.Regex("^[0-9]+$", System.Text.RegularExpressions.RegexOptions.Compiled);
@@ -139,8 +139,8 @@ namespace TallaNo.WindowsDesktop
             FormPopupToast frm = new FormPopupToast();
             frm.m_strMessage = strMessage;
             frm.StartPosition = FormStartPosition.Manual;
-            frm.Location = new Point(Screen.PrimaryScreen.WorkingArea.Width - frm.Width,
-                                  Screen.PrimaryScreen.WorkingArea.Height - frm.Height);
+            frm.Location = new Point(Screen.PrimaryScreen.WorkingArea.Right - frm.Width,
+                                  Screen.PrimaryScreen.WorkingArea.Bottom - frm.Height);
             frm.Show();
 
 
@@ -350,6 +350,19 @@ namespace TallaNo.WindowsDesktop
             m_nRowCount++;
             m_nLastRowInsertedIndex = m_nRowCount;
             ListItems.Add(new cls_rowItem(strSoftwareName,strComponentName, strDIscription, nImage, strDateTime, nid,cc,strAlertName));
+            if (ListItems.Count > m_nMaxCount)
+            {
+                ListItems.RemoveAt(0);
+            }
+            if (tableLayoutPanel1.Controls.Count > m_nMaxCount)
+            {
+                tableLayoutPanel1.Controls[0].Dispose();
+                ListTabelItems.RemoveAll(rowItem => rowItem.panel.IsDisposed);
+                m_nTableLayoutPanelHeight -= (int)nPanelSize + 6;
+                this.Height = m_nTableLayoutPanelHeight;
+                tableLayoutPanel1.Height = m_nTableLayoutPanelHeight;
+                panelTable.Height = m_nTableLayoutPanelHeight;
+            }
            
             m_nSearchCount++;
 
@@ -500,9 +513,12 @@ namespace TallaNo.WindowsDesktop
         private string ConvertDateForView(string strDate)
         {
             string strDateFormat = m_strDateTimeFormat;
+            DateTime dt;
+            if (strDate.IndexOf(" ") < 0 || !DateTime.TryParse(strDate, System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat, System.Globalization.DateTimeStyles.None, out dt))
+            {
+                return "invalid";
+            }
             string strTime = strDate.Substring(strDate.IndexOf(" "), strDate.Length - strDate.IndexOf(" "));
-
-            DateTime dt = DateTime.Parse(strDate, System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat);
 
             int year = dt.Year;
             int month = dt.Month;
@@ -601,8 +617,8 @@ namespace TallaNo.WindowsDesktop
                         frm = new FormPopupToast();
                         frm.m_strMessage = "No App server configure, please provide App Server information using Settings option in menu.";
                         frm.StartPosition = FormStartPosition.Manual;
-                        frm.Location = new Point(Screen.PrimaryScreen.WorkingArea.Width - frm.Width,
-                                              Screen.PrimaryScreen.WorkingArea.Height - frm.Height);
+                        frm.Location = new Point(Screen.PrimaryScreen.WorkingArea.Right - frm.Width,
+                                              Screen.PrimaryScreen.WorkingArea.Bottom - frm.Height);
                         frm.ShowDialog();
                     }
                     if (!bProfileFound)
@@ -610,8 +626,8 @@ namespace TallaNo.WindowsDesktop
                         FormPopupToast frmo = new FormPopupToast();
                         frmo.m_strMessage = "No Profile added, please add profile using Manage Profile option in menu.";
                         frmo.StartPosition = FormStartPosition.Manual;
-                        frmo.Location = new Point(Screen.PrimaryScreen.WorkingArea.Width - frmo.Width,
-                                              Screen.PrimaryScreen.WorkingArea.Height - frmo.Height);
+                        frmo.Location = new Point(Screen.PrimaryScreen.WorkingArea.Right - frmo.Width,
+                                              Screen.PrimaryScreen.WorkingArea.Bottom - frmo.Height);
                         frmo.ShowDialog();
                     }
                     
@@ -897,10 +913,11 @@ namespace TallaNo.WindowsDesktop
             cls_rowItem prevRowItem = new cls_rowItem("", "", "", 0, "", 0, "","");
             while (!m_bstopThread)
             {
+                SQLiteConnection objConnection = null;
                 try
                 {
                     SQLDatabaseHandler sQLDatabaseHandler = new SQLDatabaseHandler();
-                    SQLiteConnection objConnection = sQLDatabaseHandler.GetConnection("SysazoDbLiveFeed.db3");
+                    objConnection = sQLDatabaseHandler.GetConnection("SysazoDbLiveFeed.db3");
                     if (objConnection == null)
                     {
                         Thread.Sleep(3000);
@@ -1099,14 +1116,21 @@ namespace TallaNo.WindowsDesktop
                             string abc = exp.ToString();
                         }
                     }
-                    if (!m_bstopThread)
-                    {
-                        Thread.Sleep(1000);
-                    }
                 }
                 catch (Exception exp)
                 {
                     string ss = exp.ToString();
+                }
+                finally
+                {
+                    if (objConnection != null)
+                    {
+                        objConnection.Close();
+                    }
+                }
+                if (!m_bstopThread)
+                {
+                    Thread.Sleep(1000);
                 }
                
             }

@@ -120,7 +120,6 @@ namespace TallaNo.WindowsDesktop
             this.buttonSettings.TabIndex = 3;
             this.buttonSettings.Text = "  Settings";
             this.buttonSettings.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.toolTipLivefeed.SetToolTip(this.buttonSettings, "Livefeed");
             this.toolTipSettings.SetToolTip(this.buttonSettings, "Settings");
             this.buttonSettings.UseVisualStyleBackColor = false;
             this.buttonSettings.Click += new System.EventHandler(this.buttonSettings_Click);

@@ -53,7 +53,7 @@ namespace TallaNo.WindowsDesktop
             FormPopupToast PopupToast = new FormPopupToast();
             PopupToast.m_strMessage = strMessage;
             PopupToast.StartPosition = FormStartPosition.Manual;
-            PopupToast.Location = new Point(Screen.PrimaryScreen.WorkingArea.Width - PopupToast.Width, Screen.PrimaryScreen.WorkingArea.Height - PopupToast.Height);
+            PopupToast.Location = new Point(Screen.PrimaryScreen.WorkingArea.Right - PopupToast.Width, Screen.PrimaryScreen.WorkingArea.Bottom - PopupToast.Height);
             PopupToast.Show();
         }
 

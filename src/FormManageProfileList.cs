@@ -43,7 +43,11 @@ namespace TallaNo.WindowsDesktop
 				return;
 			}
 			SQLDatabaseHandler objSqlHandler = new SQLDatabaseHandler();
-			objSqlHandler.AddRecordSetting(textBoxAppId.Text, textBoxUserName.Text, textBoxPassword.Text, 0, Guid.NewGuid().ToString());
+			if (!objSqlHandler.AddRecordSetting(textBoxAppId.Text, textBoxUserName.Text, textBoxPassword.Text, 0, Guid.NewGuid().ToString()))
+			{
+				ShowMessage("Failed to save profile.");
+				return;
+			}
 			textBoxAppId.Clear();
 			textBoxUserName.Clear();
 			textBoxPassword.Clear();

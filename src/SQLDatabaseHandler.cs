@@ -25,10 +25,14 @@ namespace TallaNo.WindowsDesktop
 					lf._strPassword = _strPassword;
 					lf._strUID = _strUID;
 					conn.Insert(lf);
-					conn.Close();
 				}
 				catch (System.Exception)
 				{
+					return false;
+				}
+				finally
+				{
+					conn.Close();
 				}
 			}
 			else
@@ -57,10 +61,13 @@ namespace TallaNo.WindowsDesktop
 				{
 					string strQuery = "DELETE FROM "+"TABLEColumsLiveFeeds"+" WHERE Id IN (SELECT Id FROM "+ "TABLEColumsLiveFeeds"+" ORDER BY Id DESC LIMIT -1 OFFSET "+nMaxRecord.ToString()+")";
 					conn.Execute(strQuery);
-					conn.Close();
 				}
 				catch(System.Exception )
 				{
+				}
+				finally
+				{
+					conn.Close();
 				}
 			}
 		}
@@ -89,14 +96,17 @@ namespace TallaNo.WindowsDesktop
 					}
 					if (bFound == true)
 					{
-						conn.Close();
 						return true;
 					}
 					conn.Insert(lf);
-					conn.Close();
 				}
 				catch (System.Exception)
 				{
+					return false;
+				}
+				finally
+				{
+					conn.Close();
 				}
 			}
 			else
@@ -158,14 +168,17 @@ namespace TallaNo.WindowsDesktop
 					}
 					if (bFound == true)
 					{
-						conn.Close();
 						return true;
 					}
 					conn.Insert(lf);
-					conn.Close();
 				}
 				catch (System.Exception)
 				{
+					return false;
+				}
+				finally
+				{
+					conn.Close();
 				}
 			}
 			else
@@ -183,8 +196,14 @@ namespace TallaNo.WindowsDesktop
                 if (conn != null)
                 {
                     string strQuery = "DELETE FROM TABLEColumsScriptNames WHERE _strAppId = ?";
-                    conn.Execute(strQuery, strAppId);
-                    conn.Close();
+                    try
+                    {
+                        conn.Execute(strQuery, strAppId);
+                    }
+                    finally
+                    {
+                        conn.Close();
+                    }
                 }
             }
             catch(System.Exception    )
@@ -211,8 +230,14 @@ namespace TallaNo.WindowsDesktop
                 if (conn != null)
                 {
                     string strQuery1 = "DELETE FROM TABLEColumsScriptNames WHERE _strAppId = ? "+strQuery;
-                    conn.Execute(strQuery1, strAppId);
-                    conn.Close();
+                    try
+                    {
+                        conn.Execute(strQuery1, strAppId);
+                    }
+                    finally
+                    {
+                        conn.Close();
+                    }
                 }
             }
             catch (System.Exception   e)

@@ -51,6 +51,7 @@ namespace TallaNo.WindowsDesktop.Tests
             lstMessages = TestHelper.WatchDialogs(() => TestHelper.Click(objExecuteScript, "buttonExecute_Click"));
             Assert.StartsWith("Failed to connect server.", lstMessages.Single());
             Assert.DoesNotContain("Exception", lstMessages.Single());
+            Assert.False(new CSocketHandler().SendTag(BackGroundServiceSysazo.ID_EXECUTE_SCRIPT));
             objExecuteScript.Dispose();
         }
     }

@@ -20,6 +20,7 @@ namespace TallaNo.WindowsDesktop.Tests
             TestHelper.SetSettings("127.0.0.1", "[DD]-[MM]-[YYYY]", "3");
             TestHelper.StartStandIn("App1",
                 Item("App1", "Finance", "Report.xlsx read: by alice", "2026-12-18 09:15:00", "") +
+                Item("App1", "Finance", "Notes.txt read: by dave", "2026-12-18", "") +
                 Item("App1", "Users", "User carol deleted by admin", "2026-12-18 09:30:00", "Alert Name: Users"),
                 "Hello", "echo hi\n");
             new SQLDatabaseHandler().AddRecordSetting("App1", "alice", "secret", 0, Guid.NewGuid().ToString());
@@ -35,9 +36,10 @@ namespace TallaNo.WindowsDesktop.Tests
                 File.AppendAllText(Path.Combine(TestHelper.m_strStandInFolder, "feed.txt"),
                     Item("App1", "Finance", "Budget.docx created: by bob", "2026-12-18 09:40:00", "") +
                     Item("App1", "Finance", "Plan.docx renamed: by bob", "2026-12-18 09:50:00", ""));
-                Assert.True(TestHelper.PumpUntil(() => objLivefeed.ListItems.Count == 4, 30));
-                Assert.Equal(new[] { "Create.png", "Renamed01.png" }, objLivefeed.ListItems.Skip(2).Select(objItem => objItem.strImageSource));
-                Assert.Equal(4, TestHelper.Get<TableLayoutPanel>(objLivefeed, "tableLayoutPanel1").Controls.Count);
+                Assert.True(TestHelper.PumpUntil(() => objLivefeed.ListItems.Last().strImageSource == "Renamed01.png", 30));
+                Assert.Equal(new[] { "Delete01.png", "Create.png", "Renamed01.png" }, objLivefeed.ListItems.Select(objItem => objItem.strImageSource));
+                Assert.Equal(3, TestHelper.Get<TableLayoutPanel>(objLivefeed, "tableLayoutPanel1").Controls.Count);
+                Assert.Equal(3 * (111 + 6), TestHelper.Get<int>(objLivefeed, "m_nTableLayoutPanelHeight"));
                 Assert.Equal(3, TestHelper.ReadTable<TABLEColumsLiveFeeds>("SysazoDbLiveFeed.db3").Count);
             }
             finally

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using SQLite;
 using Xunit;
 
 namespace TallaNo.WindowsDesktop.Tests
@@ -44,7 +45,7 @@ namespace TallaNo.WindowsDesktop.Tests
         }
 
         [Fact]
-        public void EmptyFieldOrNoSelectionIsRefusedWithAMessage()
+        public void EmptyFieldNoSelectionOrFailedSaveIsRefusedWithAMessage()
         {
             TestHelper.ResetDatabases();
             FormManageProfileList objPage = new FormManageProfileList();
@@ -56,6 +57,15 @@ namespace TallaNo.WindowsDesktop.Tests
                 TestHelper.Click(objPage, "buttonDelete_Click");
             });
             Assert.Equal(new[] { "Please enter Application ID, User Id and Password.", "Please select profile from list." }, lstMessages);
+
+            TestHelper.Get<TextBox>(objPage, "textBoxPassword").Text = "secret";
+            SQLiteConnection objLock = new SQLDatabaseHandler().GetConnection("SysazoDbSettings.db3");
+            objLock.Execute("BEGIN EXCLUSIVE");
+            lstMessages = TestHelper.WatchDialogs(() => TestHelper.Click(objPage, "buttonAdd_Click"));
+            objLock.Execute("ROLLBACK");
+            objLock.Close();
+            Assert.Equal("Failed to save profile.", lstMessages.Single());
+            Assert.Equal("App1", TestHelper.Get<TextBox>(objPage, "textBoxAppId").Text);
             Assert.Empty(TestHelper.ReadTable<TABLEColumsSettings>("SysazoDbSettings.db3"));
         }
 
