@@ -14,13 +14,13 @@ namespace TallaNo.WindowsDesktop
 		private int ID_ACK = 2;
 		private string m_strError;
 		public Socket m_s = null;
-		public string m_sterServer;
+		public string m_strServer;
 		public CSocketHandler()
 		{
-			m_sterServer = "";
+			m_strServer = "";
 			try
 			{
-				m_sterServer =Program.ReadValue("AppServer", "AppServer", "AppServer", "");
+				m_strServer =Program.ReadValue("AppServer", "AppServer", "AppServer", "");
 			}
 			catch(System.Exception )
 			{
@@ -28,11 +28,11 @@ namespace TallaNo.WindowsDesktop
 		}
 		private string GetSysazoServerIp()
 		{
-			if (m_sterServer == "203.0.113.10")
+			if (m_strServer == "203.0.113.10")
 			{
 				return "";
 			}
-			return m_sterServer;
+			return m_strServer;
 		}
 		public Socket ConnectSocket()
 		{
@@ -56,7 +56,6 @@ namespace TallaNo.WindowsDesktop
             // (typical in the IPv6 case).
             foreach (IPAddress address in hostEntry.AddressList)
             {
-                IPEndPoint ipe = new IPEndPoint(address, port);
                 Socket tempSocket = new Socket(address.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
                 try
                 {
@@ -92,7 +91,7 @@ namespace TallaNo.WindowsDesktop
             m_s = s;
             return s;
         }
-		public string ErrorExit()
+		public string GetError()
 		{
 			return m_strError;
 		}
@@ -119,11 +118,11 @@ namespace TallaNo.WindowsDesktop
             return new string(chars);
 		}
 
-		public bool SendStringToServer(string strUserName)
+		public bool SendStringToServer(string strValue)
 		{	
-			return SendUnsignedCharPrtToServer(GetBytes(strUserName),GetBytes(strUserName).Length);
+			return SendUnsignedCharPtrToServer(GetBytes(strValue),GetBytes(strValue).Length);
 		}
-		public bool SendUnsignedCharPrtToServer(byte[] pch, int nSize)
+		public bool SendUnsignedCharPtrToServer(byte[] pch, int nSize)
 		{
 			int nBytesSent;
 			try
@@ -186,34 +185,32 @@ namespace TallaNo.WindowsDesktop
 		}
 		public bool SendTag(int nTag)
 		{
-			return SendUnsignedCharPrtToServer(System.BitConverter.GetBytes(nTag) , 4);
+			return SendUnsignedCharPtrToServer(System.BitConverter.GetBytes(nTag) , 4);
 		}
 		public int ReadTag()
 		{
 			
-			int nRet=0;
-			Byte[] pCBufferManager = new Byte[65536];
+			Byte[] pBuffer = new Byte[65536];
 			int nSize = 0;
 			
-			if(ReadUnsignedCharPrtFromServer(ref pCBufferManager, ref nSize)==true)
+			if(ReadUnsignedCharPtrFromServer(ref pBuffer, ref nSize)==true)
 			{
-				nRet = System.BitConverter.ToInt32(pCBufferManager,0);
-				return nRet;
+				return System.BitConverter.ToInt32(pBuffer,0);
 			}
-			return nRet;
+			return 0;
 			
 		}
-		public bool ReadUnsignedCharPrtFromServer(ref Byte[] pCBufferManager, ref int nSize)
+		public bool ReadUnsignedCharPtrFromServer(ref Byte[] pBuffer, ref int nSize)
 		{
 
 			Byte[] tempBuffer = new Byte[4];
 			int nRead;
-			int NSize1 =0;
+			int nTotalSize =0;
 			try
 			{
 				nRead = m_s.Receive(tempBuffer,4,SocketFlags.None);	
 				nSize = System.BitConverter.ToInt32(tempBuffer, 0);
-				NSize1 =nSize;
+				nTotalSize =nSize;
 			}
 			catch(System.Exception ex)
 			{
@@ -256,10 +253,9 @@ namespace TallaNo.WindowsDesktop
 				return false;
 			}
 
-			int izero=ID_ACK;
 			try
 			{
-				m_s.Send(System.BitConverter.GetBytes(izero),4,SocketFlags.None);	
+				m_s.Send(System.BitConverter.GetBytes(ID_ACK),4,SocketFlags.None);	
 			}
 			catch(System.Exception ex)
 			{
@@ -267,24 +263,24 @@ namespace TallaNo.WindowsDesktop
 				return false;
 			}
 			int nSize2 = (int)memoryStream.Length;
-			if (pCBufferManager == null || pCBufferManager.Length < nSize2)
+			if (pBuffer == null || pBuffer.Length < nSize2)
 			{
-				pCBufferManager = new Byte[nSize2];
+				pBuffer = new Byte[nSize2];
 			}
 			memoryStream.Seek(0,SeekOrigin.Begin);
-			memoryStream.Read(pCBufferManager,0,nSize2);
+			memoryStream.Read(pBuffer,0,nSize2);
 
-            nSize = NSize1;
+            nSize = nTotalSize;
 			return true;
 		}
 		public bool GetStringFromServer(ref string strVal)
 		{
 			strVal = "";
-			Byte[] pCBufferManager = new Byte[65536];
+			Byte[] pBuffer = new Byte[65536];
 			int nSize = 0;
-			if(ReadUnsignedCharPrtFromServer(ref pCBufferManager, ref nSize))
+			if(ReadUnsignedCharPtrFromServer(ref pBuffer, ref nSize))
 			{
-                strVal = Encoding.Unicode.GetString(pCBufferManager, 0, nSize);
+                strVal = Encoding.Unicode.GetString(pBuffer, 0, nSize);
 				return true;
 			}
 			return false;

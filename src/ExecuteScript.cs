@@ -76,7 +76,7 @@ namespace TallaNo.WindowsDesktop
 			catch (System.Exception)
 			{
 			}
-			string strError = objSocketHandler.ErrorExit();
+			string strError = objSocketHandler.GetError();
 			objSocketHandler.CloseSocket();
 			if (!bAnswered)
 			{

@@ -91,7 +91,7 @@ namespace TallaNo.WindowsDesktop.Tests
             Assert.Empty(lstToasts);
             Assert.Equal("[DD]-[MM]-[YYYY]", TestHelper.Get<string>(objLivefeed, "m_strDateTimeFormat"));
             Assert.Equal(25, TestHelper.Get<int>(objLivefeed, "m_nMaxCount"));
-            Assert.Equal("127.0.0.1", new CSocketHandler().m_sterServer);
+            Assert.Equal("127.0.0.1", new CSocketHandler().m_strServer);
             objLivefeed.Dispose();
         }
 
