@@ -16,7 +16,7 @@ namespace TallaNo.WindowsDesktop
         static void Main()
         {
             SQLDatabaseHandler objSQLDatabaseHandler = new SQLDatabaseHandler();
-            objSQLDatabaseHandler.PrepareSqlDbSetings();
+            objSQLDatabaseHandler.PrepareSqlDbSettings();
             objSQLDatabaseHandler.PrepareSqlDbLiveFeed();
             objSQLDatabaseHandler.PrepareSqlDbScriptNames();
 

@@ -18,13 +18,13 @@ namespace TallaNo.WindowsDesktop
 			{
 				try
 				{
-					TABLEColumsSettings lf = new TABLEColumsSettings();
-					lf._nImage = _nImage;
-					lf._strAppId = _strAppId;
-					lf._strUserName = _strUserName;
-					lf._strPassword = _strPassword;
-					lf._strUID = _strUID;
-					conn.Insert(lf);
+					TABLEColumsSettings objSetting = new TABLEColumsSettings();
+					objSetting._nImage = _nImage;
+					objSetting._strAppId = _strAppId;
+					objSetting._strUserName = _strUserName;
+					objSetting._strPassword = _strPassword;
+					objSetting._strUID = _strUID;
+					conn.Insert(objSetting);
 				}
 				catch (System.Exception)
 				{
@@ -156,21 +156,21 @@ namespace TallaNo.WindowsDesktop
 			{
 				try
 				{
-					TABLEColumsScriptNames lf = new TABLEColumsScriptNames();
-					lf._strScriptName = strScriptName;
-                    lf._strAppId = strAppId;
-					var query = (conn.Table<TABLEColumsScriptNames>().Where(v => v._strScriptName.Equals(lf._strScriptName)));
+					TABLEColumsScriptNames objScriptName = new TABLEColumsScriptNames();
+					objScriptName._strScriptName = strScriptName;
+                    objScriptName._strAppId = strAppId;
+					var query = (conn.Table<TABLEColumsScriptNames>().Where(v => v._strScriptName.Equals(objScriptName._strScriptName)));
 					bool bFound = false;
-					foreach (var dbTableLiveFeed in query)
+					foreach (var dbTableScriptName in query)
 					{
-						if (dbTableLiveFeed._strAppId == lf._strAppId)
+						if (dbTableScriptName._strAppId == objScriptName._strAppId)
 							bFound = true;
 					}
 					if (bFound == true)
 					{
 						return true;
 					}
-					conn.Insert(lf);
+					conn.Insert(objScriptName);
 				}
 				catch (System.Exception)
 				{
@@ -192,7 +192,6 @@ namespace TallaNo.WindowsDesktop
             try
             {
                 SQLiteConnection conn = GetConnection("SysazoDbSettings.db3");
-                if (conn == null) return;
                 if (conn != null)
                 {
                     string strQuery = "DELETE FROM TABLEColumsScriptNames WHERE _strAppId = ?";
@@ -226,7 +225,6 @@ namespace TallaNo.WindowsDesktop
             try
             {
                 SQLiteConnection conn = GetConnection("SysazoDbSettings.db3");
-                if (conn == null) return;
                 if (conn != null)
                 {
                     string strQuery1 = "DELETE FROM TABLEColumsScriptNames WHERE _strAppId = ? "+strQuery;
@@ -240,13 +238,12 @@ namespace TallaNo.WindowsDesktop
                     }
                 }
             }
-            catch (System.Exception   e)
+            catch (System.Exception)
             {
-                string strEX = e.Message;
             }
 
         }
-		public bool PrepareSqlDbSetings()
+		public bool PrepareSqlDbSettings()
 		{
 			SQLiteConnection conn = GetConnectionWithoutMutex("SysazoDbSettings.db3");
 			if(conn!=null)
@@ -298,18 +295,12 @@ namespace TallaNo.WindowsDesktop
 
 					return conn;
 				}
-				catch (Exception ee)
+				catch (Exception)
 				{
-					string str = ee.ToString();
-
-					str = str;
 				}
 			}
-			catch (Exception e)
+			catch (Exception)
 			{
-				string str = e.ToString();
-
-				str = str;
 			}
 			return null;
 		}

@@ -24,7 +24,7 @@ namespace TallaNo.WindowsDesktop.Tests
         public static void ResetDatabases()
         {
             SQLDatabaseHandler objSqlHandler = new SQLDatabaseHandler();
-            objSqlHandler.PrepareSqlDbSetings();
+            objSqlHandler.PrepareSqlDbSettings();
             objSqlHandler.PrepareSqlDbLiveFeed();
             objSqlHandler.PrepareSqlDbScriptNames();
             SQLiteConnection conn = objSqlHandler.GetConnection("SysazoDbSettings.db3");
