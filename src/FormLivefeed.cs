@@ -46,7 +46,7 @@ namespace TallaNo.WindowsDesktop
 
         }
 
-        private Thread t;
+        private Thread m_objThread;
         TableLayoutPanel tableLayoutPanel1 = new TableLayoutPanel();
         private Panel panelTable = new Panel();
         private BackGroundServiceSysazo m_objBackGroundServiceSysazo;
@@ -77,7 +77,7 @@ namespace TallaNo.WindowsDesktop
             InitializeComponent();
             Text = "Sysazo Windows App";
 
-            retrieveset();
+            RetrieveSettings();
 
             m_strFilter = "";
 
@@ -110,7 +110,7 @@ namespace TallaNo.WindowsDesktop
 
 
             
-            ListTabelItems = new List<tbl_rowItem>();
+            ListTableItems = new List<tbl_rowItem>();
             
           
 
@@ -150,11 +150,11 @@ namespace TallaNo.WindowsDesktop
         {
             objImageList.ImageSize = new Size(height, height);
         }
-        public void CreateControls(string strComponentName, string strDIscription)
+        public void CreateControls(string strComponentName, string strDescription)
         {
 
-            int nl = strComponentName.Length;
-            strComponentName = strComponentName.Substring(1, nl - 2);
+            int nLength = strComponentName.Length;
+            strComponentName = strComponentName.Substring(1, nLength - 2);
 
             Label label1 = new Label();
             label1.AutoSize = true;
@@ -173,7 +173,7 @@ namespace TallaNo.WindowsDesktop
             richTextBox1.Name = "richTextBox1";
             richTextBox1.Size = new System.Drawing.Size(245, 70);
             richTextBox1.TabIndex = 3;
-            richTextBox1.Text = strDIscription;
+            richTextBox1.Text = strDescription;
             richTextBox1.ReadOnly = true;
             richTextBox1.BackColor = System.Drawing.Color.FromArgb(255, 255, 255);
 
@@ -185,7 +185,7 @@ namespace TallaNo.WindowsDesktop
             }
             else
             {
-               strColourItem = GetColour(strDIscription);
+               strColourItem = GetColour(strDescription);
             }
 
             PictureBox pictureBox1 = new PictureBox();
@@ -298,7 +298,7 @@ namespace TallaNo.WindowsDesktop
             panel1.Location = new Point(0, 0);
             
             panel1.Name = "panel1";
-            panel1.Size = new System.Drawing.Size(309,(int)nPanelSize);
+            panel1.Size = new System.Drawing.Size(309,nPanelSize);
             panel1.TabIndex = 0;
 
         richTextBox1.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left)
@@ -312,9 +312,9 @@ namespace TallaNo.WindowsDesktop
             tableLayoutPanel1.Controls.Add(panel1, 0, tableLayoutPanel1.RowCount - 1);
 
             tbl_rowItem rowItem=new FormLivefeed.tbl_rowItem (panel1, pictureBox1, label1, richTextBox1);
-            ListTabelItems.Add(rowItem);
+            ListTableItems.Add(rowItem);
             
-            m_nTableLayoutPanelHeight += (int)nPanelSize + 6;
+            m_nTableLayoutPanelHeight += nPanelSize + 6;
             this.Height = m_nTableLayoutPanelHeight;
             tableLayoutPanel1.Height = m_nTableLayoutPanelHeight;
             panelTable.Height = m_nTableLayoutPanelHeight;
@@ -324,10 +324,10 @@ namespace TallaNo.WindowsDesktop
            
            
         }
-        public void UpdateListINfo(string strSoftwareName,string strComponentName, string strDIscription, int nImage, string strDateTime, int nid, string cc,string strAlertName )
+        public void UpdateListInfo(string strSoftwareName,string strComponentName, string strDescription, int nImage, string strDateTime, int nid, string strImageSource,string strAlertName )
         {
 
-            strDIscription = strAlertName + "\r\n" + strDateTime+"\r\n"+strDIscription;
+            strDescription = strAlertName + "\r\n" + strDateTime+"\r\n"+strDescription;
             if (m_bFirstCreate)
             {
                 this.Height = m_nTableLayoutPanelHeight;
@@ -340,7 +340,7 @@ namespace TallaNo.WindowsDesktop
                 m_bFirstCreate = false;
             }
             
-               CreateControls(strComponentName, strDIscription);
+               CreateControls(strComponentName, strDescription);
             
             if (m_bstopThread )
             {
@@ -349,7 +349,7 @@ namespace TallaNo.WindowsDesktop
             
             m_nRowCount++;
             m_nLastRowInsertedIndex = m_nRowCount;
-            ListItems.Add(new cls_rowItem(strSoftwareName,strComponentName, strDIscription, nImage, strDateTime, nid,cc,strAlertName));
+            ListItems.Add(new cls_rowItem(strSoftwareName,strComponentName, strDescription, nImage, strDateTime, nid,strImageSource,strAlertName));
             if (ListItems.Count > m_nMaxCount)
             {
                 ListItems.RemoveAt(0);
@@ -357,8 +357,8 @@ namespace TallaNo.WindowsDesktop
             if (tableLayoutPanel1.Controls.Count > m_nMaxCount)
             {
                 tableLayoutPanel1.Controls[0].Dispose();
-                ListTabelItems.RemoveAll(rowItem => rowItem.panel.IsDisposed);
-                m_nTableLayoutPanelHeight -= (int)nPanelSize + 6;
+                ListTableItems.RemoveAll(rowItem => rowItem.panel.IsDisposed);
+                m_nTableLayoutPanelHeight -= nPanelSize + 6;
                 this.Height = m_nTableLayoutPanelHeight;
                 tableLayoutPanel1.Height = m_nTableLayoutPanelHeight;
                 panelTable.Height = m_nTableLayoutPanelHeight;
@@ -554,16 +554,16 @@ namespace TallaNo.WindowsDesktop
             return strDate;
         }
 
-        private void RefreshLiveDataINList()
+        private void RefreshLiveDataInList()
         {
             
 
-            t = new Thread(GetLiveDataIntoList);
-            t.Start();
+            m_objThread = new Thread(GetLiveDataIntoList);
+            m_objThread.Start();
 
         }
 
-        public void retrieveset()
+        public void RetrieveSettings()
         {
             m_somePref = "YES";
             m_strDateTimeFormat = "Default";
@@ -649,12 +649,12 @@ namespace TallaNo.WindowsDesktop
             if (!m_bRunning)
             {
                 Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                RefreshLiveDataINList();
+                RefreshLiveDataInList();
             }
             m_bRunning = true;
         }
 
-        private void Form1_Resize(object sender, EventArgs e)
+        private void FormLivefeed_Resize(object sender, EventArgs e)
         {
           
         }
@@ -670,18 +670,18 @@ namespace TallaNo.WindowsDesktop
             FormSettings objCSettings = new FormSettings();
             objCSettings.ShowDialog();
 
-            retrieveset();
+            RetrieveSettings();
         }
 
         
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormLivefeed_FormClosing(object sender, FormClosingEventArgs e)
         {
 
             m_bstopThread = true;
             do
             {
                 Application.DoEvents();
-            } while (t.IsAlive);
+            } while (m_objThread.IsAlive);
         }
 
         private void vetlist_DrawItem(object sender, DrawListViewItemEventArgs e)
@@ -696,13 +696,13 @@ namespace TallaNo.WindowsDesktop
             string strImageSource;
             string strComponentName;
             string strDateTime;
-            string strDIscription;
+            string strDescription;
             string strAlertName;
 
             strImageSource = rowItem.strImageSource;
             strComponentName = rowItem.strComponentName;
             strDateTime = rowItem.strDateTime;
-            strDIscription = rowItem.strDIscription;
+            strDescription = rowItem.strDescription;
             strAlertName = rowItem.strAlertName;
             if (strAlertName.Contains("<NO>"))
             {
@@ -786,7 +786,7 @@ namespace TallaNo.WindowsDesktop
                 string strComponentNameWithFilter = strComponentName.ToLower();
                 string strAlertNameWithFilter = strAlertName.ToLower();
                 string strDateTimeWithFilter = strDateTime.ToLower();
-                string strDIscriptionWithFilter = strDIscription.ToLower();
+                string strDescriptionWithFilter = strDescription.ToLower();
 
                 if (strComponentNameWithFilter.Contains(m_strFilter))
                 {
@@ -819,18 +819,18 @@ namespace TallaNo.WindowsDesktop
                                                                           Y + 5 + 15 + 5 + 10));
                 }
 
-                if (strDIscriptionWithFilter.Contains(m_strFilter))
+                if (strDescriptionWithFilter.Contains(m_strFilter))
                 {
-                    e.Graphics.DrawString(strDIscription, myFont3, redBrush,
+                    e.Graphics.DrawString(strDescription, myFont3, redBrush,
                     new Rectangle(X + 10 + 45 + 5 + 5,
-                        Y + 5 + 15 + 15 + 5 + 5 + 5, (int)ImageWidth - 50 - 30, (int)ImageHeight - 35));
+                        Y + 5 + 15 + 15 + 5 + 5 + 5, ImageWidth - 50 - 30, ImageHeight - 35));
 
                 }
                 else
                 {
-                    e.Graphics.DrawString(strDIscription, myFont2, grayBrush,
+                    e.Graphics.DrawString(strDescription, myFont2, grayBrush,
                    new Rectangle(X + 10 + 45 + 5 + 5,
-                       Y + 5 + 15 + 15 + 5 + 5 + 5, (int)ImageWidth - 50 - 30, (int)ImageHeight - 35));
+                       Y + 5 + 15 + 15 + 5 + 5 + 5, ImageWidth - 50 - 30, ImageHeight - 35));
 
                 }
             }
@@ -843,9 +843,9 @@ namespace TallaNo.WindowsDesktop
                 e.Graphics.DrawString(strDateTime, myFont1, blackBrush, new Point(X + 10 + 45 + 5 + 5,
                                                                       Y + 5 + 15 + 5 + 10));
 
-                e.Graphics.DrawString(strDIscription, myFont2, blackBrush,
+                e.Graphics.DrawString(strDescription, myFont2, blackBrush,
                     new Rectangle(X + 10 + 45 + 5 + 5,
-                        Y + 5 + 15 + 15 + 5 + 5 + 5, (int)ImageWidth - 50 - 30, (int)ImageHeight - 35));
+                        Y + 5 + 15 + 15 + 5 + 5 + 5, ImageWidth - 50 - 30, ImageHeight - 35));
             }
 
 
@@ -885,10 +885,10 @@ namespace TallaNo.WindowsDesktop
 
                         foreach (cls_rowItem item in ListItems.Where(i => i._strComponentName.ToLower().Contains(m_strFilter)
                             || i._strDateTime.ToLower().Contains(m_strFilter)
-                            || i._strDIscription.ToLower().Contains(m_strFilter)
+                            || i._strDescription.ToLower().Contains(m_strFilter)
                             || i._strAlertName.ToLower().Contains(m_strFilter)))
                         {
-                            CreateControls(item._strComponentName, item._strDIscription);
+                            CreateControls(item._strComponentName, item._strDescription);
                             m_nRowCount++;
                             m_nLastRowInsertedIndex = m_nRowCount;
 
@@ -896,9 +896,8 @@ namespace TallaNo.WindowsDesktop
                         }
                         ShowLayout();
                     }
-                    catch (Exception exp)
+                    catch (Exception)
                     {
-                        exp.ToString();
                     }
                 }
             }
@@ -925,15 +924,15 @@ namespace TallaNo.WindowsDesktop
                     }
 
                     TableQuery<TABLEColumsLiveFeeds> objListTABLEColumsLiveFeeds = objConnection.Table<TABLEColumsLiveFeeds>().OrderByDescending(x => x._strDateTime);
-                    List<cls_rowItem> Listcls_rowItem = new List<cls_rowItem>();
+                    List<cls_rowItem> lstRowItems = new List<cls_rowItem>();
 
-                    bool bFirstTIme = true;
+                    bool bFirstTime = true;
                     bool bFreshStart = false;
 
                     int RowImage = 0;
                     string RowComponentName = "";
                     string RowDateTime = "";
-                    string RowDIscription = "";
+                    string RowDescription = "";
                     string RowSoftwareName = "";
                     string RowAlertName = "";
 
@@ -952,7 +951,7 @@ namespace TallaNo.WindowsDesktop
                         int nImage = cTABLEColumsLiveFeeds._nImage;
                         string strComponentName = cTABLEColumsLiveFeeds._strComponentName;
                         string strDateTime = cTABLEColumsLiveFeeds._strDateTime;
-                        string strDIscription = cTABLEColumsLiveFeeds._strDIscription;
+                        string strDescription = cTABLEColumsLiveFeeds._strDIscription;
                         string strSoftwareName = cTABLEColumsLiveFeeds._strSoftwareName;
                         string strAlertName = cTABLEColumsLiveFeeds._strAlertName;
                         int nid = cTABLEColumsLiveFeeds.Id;
@@ -961,30 +960,29 @@ namespace TallaNo.WindowsDesktop
                             strComponentName.EndsWith("•")))
                         {
                          
-                            if (!string.IsNullOrEmpty(strDIscription) && strDIscription != "error")
+                            if (!string.IsNullOrEmpty(strDescription) && strDescription != "error")
                             {
 
                                 if (string.IsNullOrEmpty(strAlertName) ||
                                     strAlertName.StartsWith("Alert Name"))
                                 {
 
-                                    string strDateToView = strDateTime;
-                                    strDateToView = ConvertDateForView(strDateTime);
+                                    string strDateToView = ConvertDateForView(strDateTime);
                                     if (strDateToView != "invalid")
                                     {
                                         if (m_strDateTimeFormat == "Default" )
                                         {
                                             strDateToView = strDateTime;
                                         }
-                                        if (bFirstTIme)
+                                        if (bFirstTime)
                                         {
-                                            bFirstTIme = false;
+                                            bFirstTime = false;
                                             bFreshStart = true;
 
                                             RowImage = nImage;
                                             RowComponentName = strComponentName;
                                             RowDateTime = strDateTime;
-                                            RowDIscription = strDIscription;
+                                            RowDescription = strDescription;
                                             RowSoftwareName = strSoftwareName;
                                             RowAlertName = strAlertName;
 
@@ -994,7 +992,7 @@ namespace TallaNo.WindowsDesktop
                                         if ((prevRowItem.nImage == nImage) &&
                                             (prevRowItem.strComponentName == strComponentName) &&
                                             (prevRowItem.strDateTime == strDateTime) &&
-                                            (prevRowItem.strDIscription == strDIscription) &&
+                                            (prevRowItem.strDescription == strDescription) &&
                                              (prevRowItem.strSoftwareName == strSoftwareName) &&
                                              (prevRowItem.strAlertName == strAlertName) &&
                                             (prevRowItem.nid == nid))
@@ -1011,10 +1009,10 @@ namespace TallaNo.WindowsDesktop
                                         }
                                         else
                                         {
-                                            strImageColour = GetColour(strDIscription);
+                                            strImageColour = GetColour(strDescription);
                                         }
-                                        Listcls_rowItem.Add(new cls_rowItem(strSoftwareName, strComponentName,
-                                            strDIscription, nImage, strDateToView, nid, strImageColour, strAlertName));
+                                        lstRowItems.Add(new cls_rowItem(strSoftwareName, strComponentName,
+                                            strDescription, nImage, strDateToView, nid, strImageColour, strAlertName));
                                     }
                                 }
 
@@ -1032,56 +1030,56 @@ namespace TallaNo.WindowsDesktop
                         prevRowItem.nImage = RowImage;
                         prevRowItem.strComponentName=RowComponentName;
                         prevRowItem.strDateTime=RowDateTime;
-                        prevRowItem.strDIscription=RowDIscription;
+                        prevRowItem.strDescription=RowDescription;
                         prevRowItem.strSoftwareName=RowSoftwareName;
                         prevRowItem.strAlertName = RowAlertName;
                         prevRowItem.nid = RowNid;
                     }
                     bool bSomeRecordWritten = false;
 
-                    if (Listcls_rowItem.Count != 0)
+                    if (lstRowItems.Count != 0)
                     {
-                        int iIndex = Listcls_rowItem.Count;
+                        int iIndex = lstRowItems.Count;
 
                         if (this.InvokeRequired)
                         {
                             HideLayoutCallback d = new HideLayoutCallback(HideLayout);
-                            this.Invoke((Delegate)d);
+                            this.Invoke(d);
                         }
                         else
                         {
                             HideLayout();
                         }
 
-                        for (int j = Listcls_rowItem.Count - 1; j >= 0; j--)
+                        for (int j = lstRowItems.Count - 1; j >= 0; j--)
                         {
                             iIndex--;
                             if (m_bstopThread)
                             {
                                 break;
                             }
-                            cls_rowItem rowItemTmp = Listcls_rowItem[j];
+                            cls_rowItem rowItemTmp = lstRowItems[j];
 
                             int nImage = rowItemTmp.nImage;
                             string strComponentName = rowItemTmp.strComponentName;
                             string strDateTime = rowItemTmp.strDateTime;
-                            string strDIscription = rowItemTmp.strDIscription;
+                            string strDescription = rowItemTmp.strDescription;
                             string strSoftwareName = rowItemTmp.strSoftwareName;
                             int nid = rowItemTmp.nid;
-                            string strAlertName = rowItemTmp.strImageSource;
-                            string strAlertName2 = rowItemTmp.strAlertName;
+                            string strImageSource = rowItemTmp.strImageSource;
+                            string strAlertName = rowItemTmp.strAlertName;
 
                             bSomeRecordWritten = true;
                             if (this.InvokeRequired)
                             {
-                                UpdateListINfoCallback u = new UpdateListINfoCallback(UpdateListINfo);
-                                this.Invoke((Delegate)u, strSoftwareName, strComponentName, strDIscription, nImage,
-                                    strDateTime, nid, strAlertName,strAlertName2);
+                                UpdateListInfoCallback u = new UpdateListInfoCallback(UpdateListInfo);
+                                this.Invoke(u, strSoftwareName, strComponentName, strDescription, nImage,
+                                    strDateTime, nid, strImageSource,strAlertName);
                             }
                             else
                             {
-                                UpdateListINfo(strSoftwareName, strComponentName, strDIscription, nImage,
-                                    strDateTime, nid, strAlertName,strAlertName2);
+                                UpdateListInfo(strSoftwareName, strComponentName, strDescription, nImage,
+                                    strDateTime, nid, strImageSource,strAlertName);
                             }
 
                             
@@ -1093,7 +1091,7 @@ namespace TallaNo.WindowsDesktop
                                 if (this.InvokeRequired)
                                 {
                                     ShowLayoutCallback a = new ShowLayoutCallback(ShowLayout);
-                                    this.Invoke((Delegate)a);
+                                    this.Invoke(a);
                                 }
                                 else
                                 {
@@ -1111,15 +1109,13 @@ namespace TallaNo.WindowsDesktop
 
                             objSQLDatabaseHandler.RemoveLastRecords();
                         }
-                        catch (Exception exp)
+                        catch (Exception)
                         {
-                            string abc = exp.ToString();
                         }
                     }
                 }
-                catch (Exception exp)
+                catch (Exception)
                 {
-                    string ss = exp.ToString();
                 }
                 finally
                 {
@@ -1183,9 +1179,9 @@ namespace TallaNo.WindowsDesktop
         private delegate void HideLayoutCallback();
         private delegate void ShowLayoutCallback();
 
-        private delegate void UpdateListINfoCallback(string strSoftwareName,
-            string strComponentName, string strDIscription, int nImage,
-            string strDateTime, int nid, string cc,string strAlertName);
+        private delegate void UpdateListInfoCallback(string strSoftwareName,
+            string strComponentName, string strDescription, int nImage,
+            string strDateTime, int nid, string strImageSource,string strAlertName);
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -1220,7 +1216,7 @@ namespace TallaNo.WindowsDesktop
             FormSettings objCSettings = new FormSettings();
             objCSettings.ShowDialog();
 
-            retrieveset();
+            RetrieveSettings();
         }
 
         private void button3_Click(object sender, EventArgs e)
@@ -1287,7 +1283,7 @@ namespace TallaNo.WindowsDesktop
                 return;
             }
             string strText = "";
-            foreach (tbl_rowItem rowItem in ListTabelItems)
+            foreach (tbl_rowItem rowItem in ListTableItems)
             {
                 if (!rowItem.panel.IsDisposed)
                 {
@@ -1341,10 +1337,10 @@ namespace TallaNo.WindowsDesktop
 
                 foreach (cls_rowItem i in ListItems.Where(i => i._strComponentName.ToLower().Contains(m_strFilter)
                     || i._strDateTime.ToLower().Contains(m_strFilter)
-                    || i._strDIscription.ToLower().Contains(m_strFilter)
+                    || i._strDescription.ToLower().Contains(m_strFilter)
                      || i._strAlertName.ToLower().Contains(m_strFilter)))
                 {
-                     CreateControls(i._strComponentName, i._strDIscription);
+                     CreateControls(i._strComponentName, i._strDescription);
                     m_nRowCount++;
                     m_nLastRowInsertedIndex = m_nRowCount;
                     
@@ -1353,9 +1349,8 @@ namespace TallaNo.WindowsDesktop
                 }
                 ShowLayout();
             }
-            catch (Exception exp)
+            catch (Exception)
             {
-                exp.ToString();
             }
 
             }
@@ -1496,7 +1491,7 @@ namespace TallaNo.WindowsDesktop
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "FormLivefeed";
             this.Text = "FormLivefeed";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormLivefeed_FormClosing);
             this.Load += new System.EventHandler(this.FormLivefeed_Load);
             this.Scroll += new System.Windows.Forms.ScrollEventHandler(this.FormLivefeed_Scroll);
             this.panel2.ResumeLayout(false);
@@ -1515,7 +1510,7 @@ namespace TallaNo.WindowsDesktop
         private Panel panel1;
         private PictureBox pictureBox1;
         private TextBox textBox1;
-        public List<FormLivefeed.tbl_rowItem> ListTabelItems;
+        public List<FormLivefeed.tbl_rowItem> ListTableItems;
         private ContextMenuStrip contextMenuStrip1;
         private ToolStripMenuItem copyToolStripMenuItem;
         private ToolStripMenuItem executeScriptToolStripMenuItem;

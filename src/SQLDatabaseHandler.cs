@@ -71,7 +71,7 @@ namespace TallaNo.WindowsDesktop
 				}
 			}
 		}
-		public bool AddRecordLiveFeed(string _strSoftwareName, string _strComponentName, string _strDIscription, Int32 _nImage, string strDateTime, string strAlertName)
+		public bool AddRecordLiveFeed(string _strSoftwareName, string _strComponentName, string _strDescription, Int32 _nImage, string strDateTime, string strAlertName)
 		{
 			SQLiteConnection conn = GetConnection("SysazoDbLiveFeed.db3");
 			if (conn != null)
@@ -82,7 +82,7 @@ namespace TallaNo.WindowsDesktop
 					lf._nImage = _nImage;
 					lf._strSoftwareName = _strSoftwareName;
 					lf._strComponentName = _strComponentName;
-					lf._strDIscription = _strDIscription;
+					lf._strDIscription = _strDescription;
 					lf._strDateTime = strDateTime;
 					lf._strAlertName = strAlertName;
 					var query = (conn.Table<TABLEColumsLiveFeeds>().Where(v => v._strDIscription.Equals(lf._strDIscription)));

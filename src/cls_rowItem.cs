@@ -8,7 +8,7 @@ namespace TallaNo.WindowsDesktop
     {
         public string _strSoftwareName;
         public string _strComponentName;
-        public string _strDIscription; 
+        public string _strDescription; 
         public int _nImage;
         public string _strDateTime;
         public int _id;
@@ -17,11 +17,11 @@ namespace TallaNo.WindowsDesktop
         public event PropertyChangedEventHandler PropertyChanged;
         private Color _backgroundColor ;
 
-        public cls_rowItem(string strSoftwareName, string strComponentName, string strDIscription, int nImage, string strDateTime,int nid,string strImageSource,string strAlertName)
+        public cls_rowItem(string strSoftwareName, string strComponentName, string strDescription, int nImage, string strDateTime,int nid,string strImageSource,string strAlertName)
         {
             this._strSoftwareName = strSoftwareName;
             this._strComponentName = strComponentName;
-            this._strDIscription = strDIscription; 
+            this._strDescription = strDescription; 
             this._nImage = nImage;
             this._strDateTime = strDateTime;
             this._id = nid;
@@ -106,16 +106,16 @@ namespace TallaNo.WindowsDesktop
             }
         }
 
-        public string strDIscription
+        public string strDescription
         {
             get
             {
-                return this._strDIscription;
+                return this._strDescription;
             }
 
             set
             {
-                this._strDIscription = value;
+                this._strDescription = value;
             }
         }
 
