@@ -66,13 +66,13 @@ namespace TallaNo.WindowsDesktop
 				return;
 			}
 			TableQuery<TABLEColumsSettings> query = conn.Table<TABLEColumsSettings>();
-			foreach (var customer in query)
+			foreach (var objProfile in query)
 			{
-				string strAppId = customer._strAppId;
-				string strUserName = customer._strUserName;
-				string strPassword = customer._strPassword;
-				int id = customer.Id;
-				string strUID = customer._strUID;
+				string strAppId = objProfile._strAppId;
+				string strUserName = objProfile._strUserName;
+				string strPassword = objProfile._strPassword;
+				int id = objProfile.Id;
+				string strUID = objProfile._strUID;
 				VetCellManageProfile objVetCellManageProfile = new VetCellManageProfile(strAppId, strUserName, strPassword, 0,id,strUID);
 				objVetCellManageProfile.Text = strAppId;
 				objVetCellManageProfile.SubItems.Add(strUserName);
