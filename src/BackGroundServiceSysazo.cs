@@ -31,7 +31,7 @@ namespace TallaNo.WindowsDesktop
 		{
 		}
 
-		public void DoStuff()
+		public void Start()
 		{
 			lock (typeof(BackGroundServiceSysazo))
 			{

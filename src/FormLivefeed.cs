@@ -93,7 +93,7 @@ namespace TallaNo.WindowsDesktop
 
             m_objBackGroundServiceSysazo = new BackGroundServiceSysazo();
             
-            m_objBackGroundServiceSysazo.DoStuff();
+            m_objBackGroundServiceSysazo.Start();
 
             string strServer = Program.ReadValue("AppServer", "AppServer", "AppServer", "");
             bool bShowServerWarning = false;

@@ -190,7 +190,7 @@ namespace TallaNo.WindowsDesktop
             this.buttonShowHide.TabIndex = 0;
             this.buttonShowHide.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.buttonShowHide.UseVisualStyleBackColor = true;
-            this.buttonShowHide.Click += new System.EventHandler(this.slideButton_Click);
+            this.buttonShowHide.Click += new System.EventHandler(this.buttonShowHide_Click);
             // 
             // panelChildForm
             // 

@@ -62,7 +62,7 @@ namespace TallaNo.WindowsDesktop
         /// otherwise it expands to the hidden Home button's width of 132. panelShowHide is resized
         /// too, because it holds the toggle button.
         /// </summary>
-        private void slideButton_Click(object sender, EventArgs e)
+        private void buttonShowHide_Click(object sender, EventArgs e)
         {
             if (panelSlideMenu.Width != buttonShowHide.Width)
             {

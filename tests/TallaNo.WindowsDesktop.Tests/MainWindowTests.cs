@@ -44,10 +44,10 @@ namespace TallaNo.WindowsDesktop.Tests
             Panel panelSlideMenu = TestHelper.Get<Panel>(objMain, "panelSlideMenu");
             Panel panelChildForm = TestHelper.Get<Panel>(objMain, "panelChildForm");
 
-            TestHelper.Click(objMain, "slideButton_Click");
+            TestHelper.Click(objMain, "buttonShowHide_Click");
             Assert.Equal(TestHelper.Get<Button>(objMain, "buttonHome").Width, panelSlideMenu.Width);
             Assert.Equal("Manage Profile", TestHelper.Get<Button>(objMain, "buttonManageProfile").Text);
-            TestHelper.Click(objMain, "slideButton_Click");
+            TestHelper.Click(objMain, "buttonShowHide_Click");
             Assert.Equal(TestHelper.Get<Button>(objMain, "buttonShowHide").Width, panelSlideMenu.Width);
 
             TestHelper.Click(objMain, "buttonManageProfile_Click");
